@@ -10,7 +10,7 @@ public class CursorFollow : MonoBehaviour
     private void Update()
     {
         // Get the mouse position
-        Vector3 mousePos = Camera.main.ScreenToViewportPoint(Input.mousePosition);
+        Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
         // Flattening z keeps the object on the camera's 2D plane instead of at a depth offset from
         // it.

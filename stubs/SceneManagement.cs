@@ -1,0 +1,10 @@
+// A stand-in for the Unity engine.
+namespace UnityEngine.Rendering { }
+
+namespace UnityEngine.SceneManagement
+{
+    public static class SceneManager
+    {
+        public static void LoadScene(string sceneName) => Debug.Log("LoadScene " + sceneName);
+    }
+}
