@@ -83,7 +83,7 @@ public class Collider2D : Component
 {
     public Vector2 size = new(1, 1);
 
-    // Whether a unit ray meets this box within distance (no axis separates them).
+    // Whether a unit ray meets this box within distance.
     internal bool Hit(Vector2 origin, Vector2 direction, float distance)
     {
         Vector2 half = direction * (distance / 2), middle = (Vector3)origin + half - transform.position;

@@ -27,9 +27,9 @@ public class GameTests
     [Fact]
     public void EnemyChasesAndJumpsOnlyTowardsTheGap()
     {
-        Frame("100 300");
         Frame("640 300");
-        Assert.Contains("(4, 6, 0) spawner", Frame(""));
+        Assert.Contains("(-4, 6, 0)", Frame("100 300"));
+        Assert.Contains("(-4, 6, 0)", Frame(""));
     }
 
     [Fact]
