@@ -1,5 +1,4 @@
 // A stand-in for the Unity engine.
-namespace UnityEngine.Rendering { }
 
 namespace UnityEngine.SceneManagement
 {
