@@ -9,7 +9,7 @@ public class Enemy : MonoBehaviour
 
     private Rigidbody2D rb;
     private bool isGrounded = false;
-    private bool shouldJumping = false;
+    private bool shouldJump = false;
     void Start()
     {
         rb = GetComponent<Rigidbody2D>();
@@ -40,7 +40,7 @@ public class Enemy : MonoBehaviour
             // is above with ground overhead.
             if ((wallCheck.collider == null && gapCheck.collider == null) || (playerOnTop && objectcheck.collider != null))
             {
-                shouldJumping = true;
+                shouldJump = true;
             }
         }
     }
@@ -49,13 +49,13 @@ public class Enemy : MonoBehaviour
     {
         // The jump is requested in Update but applied here so the impulse lands in the physics
         // step.
-        if (isGrounded && shouldJumping)
+        if (isGrounded && shouldJump)
         {
-            shouldJumping = false;
+            shouldJump = false;
             Vector2 toPlayer = (player.position - transform.position).normalized;
             // Only the x part of the direction is used; vertical lift is always the full
             // jumpForce.
-            Vector2 jumpVector = (Vector2)toPlayer * jumpForce;
+            Vector2 jumpVector = toPlayer * jumpForce;
             rb.AddForce(new Vector2(jumpVector.x, jumpForce), ForceMode2D.Impulse);
             
         }
