@@ -30,7 +30,7 @@ public class Shadowlings : MonoBehaviour
         if(Vector2.Distance(target.position, transform.position) <= withinRange) {
 
             // Speed is a distance per physics step, not per second.
-            transform.position = Vector2. MoveTowards(transform.position, target.transform.position, speed);
+            transform.position = Vector2.MoveTowards(transform.position, target.position, speed);
 
         }
         
